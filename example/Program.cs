@@ -90,17 +90,16 @@ public static class Scenes
 	static string Shows (GameObject o)
 	{
 		string shown = "";
-		Renderer renderer = o.GetComponent<Renderer> ();
-		if (renderer != null)
-			shown += renderer.material.mainTexture != null ? ": " + renderer.material.mainTexture.name : ": " + Colour (renderer.material.color);
-		if (o.GetComponent<Image> () != null)
-			shown += ": " + Colour (o.GetComponent<Image> ().color);
+		if (o.GetComponent<Renderer> () is Renderer renderer)
+			shown += ": " + (renderer.material.mainTexture != null ? renderer.material.mainTexture.name : Colour (renderer.material.color));
+		if (o.GetComponent<Image> () is Image image)
+			shown += ": " + Colour (image.color);
 		if (o.name == "Main Camera")
 			shown += ": music " + (o.GetComponent<AudioSource> ().enabled ? "on" : "off");
-		if (o.GetComponent<GoalKeeperLevel> () != null)
-			shown += ": level " + o.GetComponent<GoalKeeperLevel> ().level;
-		if (o.GetComponent<DemoShoot> () != null)
-			shown += ": wall kick " + (o.GetComponent<DemoShoot> ().IsWallKick ? "on" : "off");
+		if (o.GetComponent<GoalKeeperLevel> () is GoalKeeperLevel keeper)
+			shown += ": level " + keeper.level;
+		if (o.GetComponent<DemoShoot> () is DemoShoot shoot)
+			shown += ": wall kick " + (shoot.IsWallKick ? "on" : "off");
 		return shown;
 	}
 
