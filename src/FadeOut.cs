@@ -29,7 +29,8 @@ public class FadeOut : MonoBehaviour
             yield return new WaitForSeconds(.05f);
         }
 
-        for (float f = 0.05f; f <= 1; f += 0.05f)
+        // The half-step slack absorbs float drift, so the last step reaches 1.
+        for (float f = 0.05f; f <= 1.025f; f += 0.05f)
         {
             Color c = rend.material.color;
             c.a = f;

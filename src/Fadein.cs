@@ -19,9 +19,9 @@ public class Fadein : MonoBehaviour
 
     IEnumerator FadeIn()
     {
-        // Steps of 0.05 per 0.05 s give about a 1 second fade. Float drift may stop it just short
-        // of 1.
-        for (float f = 0.05f; f <= 1; f += 0.05f)
+        // Steps of 0.05 per 0.05 s give about a 1 second fade. The half-step slack absorbs float
+        // drift, so the last step reaches 1.
+        for (float f = 0.05f; f <= 1.025f; f += 0.05f)
         {
             Color c = rend.material.color;
             c.a = f;

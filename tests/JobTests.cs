@@ -217,11 +217,11 @@ public class JobTests
 		Frames ((int)(1 / Engine.FrameTime));
 		Assert.InRange (Look ("FadeOut").color.a, -0.01f, 0.01f);
 		Frames ((int)(1 / Engine.FrameTime));
-		Assert.InRange (Look ("FadeOut").color.a, 0.9f, 1);
+		Assert.Equal (1, Look ("FadeOut").color.a, 0.001f);
 		Assert.Equal (0, Look ("Fadein").color.a);
 		Script<Fadein> ().StartFading ();
 		Frames ((int)(1 / Engine.FrameTime));
-		Assert.InRange (Look ("Fadein").color.a, 0.9f, 1);
+		Assert.Equal (1, Look ("Fadein").color.a, 0.001f);
 	}
 
 	[Fact]
