@@ -25,7 +25,7 @@ public class GameShoots : MonoBehaviour {
 
     public void GoalDone()
     {
-        GoalImages[ShotNo].GetComponent<Image>().color=Color.green;
+        GoalImages[ShotNo].color=Color.green;
         GoalCount++;
         ShotNo++;
         CheckWin();
@@ -33,7 +33,7 @@ public class GameShoots : MonoBehaviour {
 
     public void GoalMissed()
     {
-        GoalImages[ShotNo].GetComponent<Image>().color = Color.red;
+        GoalImages[ShotNo].color = Color.red;
         ShotNo++;
         CheckWin();
     }
