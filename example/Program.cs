@@ -73,7 +73,7 @@ public static class Scenes
 		GameShoots shots = Add<GameShoots> ("Shots");
 		shots.TotalShots = 5;
 		shots.TotalShotsToWin = 3;
-		shots.GoalImages = Enumerable.Range (0, 5).Select (i => Add<Image> ("Shot" + i)).ToArray ();
+		shots.GoalImages = Enumerable.Range (0, shots.TotalShots).Select (i => Add<Image> ("Shot" + i)).ToArray ();
 		Add<GoalKeeperLevel> ("GoalKeeper").maxLevel = 10;
 		Add<DifficultyManager> ("DifficultyManager").wallManager = Add<DemoShoot> ("WallManager").gameObject;
 		Dress (Add<ClothsManager> ("Kicker"));
