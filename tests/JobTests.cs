@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of ../shared/JOBS.md, then the rules they rest on, through the example's scenes:
+/// One test a job of the game, then the rules they rest on, through the example's scenes:
 /// load a scene, click as a button would, run frames, read what the player would see.
 /// </summary>
 public class JobTests
